@@ -1,0 +1,7 @@
+using Ixtetor.Galralin.Modularity;
+
+namespace Ixtetor.Galralin.UserFavorites;
+
+public class GalralinUserFavoritesDomainSharedModule : GalralinModule
+{
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Galralin framework's IMultiTenant, which cannot be had here: no tenant filter reads it.
+using System;
+
+namespace Ixtetor.Galralin.MultiTenancy;
+
+public interface IMultiTenant
+{
+    Guid? TenantId { get; }
+}
