@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's caching module, which cannot be had here.
+// Stand-in for the Galralin framework's caching module.
 using Ixtetor.Galralin.Modularity;
 
 namespace Ixtetor.Galralin.Caching;

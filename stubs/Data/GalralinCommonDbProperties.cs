@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's data helpers, which cannot be had here.
+// Stand-in for the Galralin framework's data helpers.
 using Ixtetor.Galralin.Domain.Entities.Auditing;
 
 namespace Ixtetor.Galralin.Data;
@@ -12,11 +12,6 @@ public static class GalralinCommonDbProperties
 
 public static class ConcurrencyStampExtensions
 {
-    public static void SetConcurrencyStampIfNotNull<TKey>(this FullAuditedAggregateRoot<TKey> entity, string concurrencyStamp)
-    {
-        if (concurrencyStamp != null)
-        {
-            entity.ConcurrencyStamp = concurrencyStamp;
-        }
-    }
+    public static void SetConcurrencyStampIfNotNull<TKey>(this FullAuditedAggregateRoot<TKey> entity, string concurrencyStamp) =>
+        entity.ConcurrencyStamp = concurrencyStamp ?? entity.ConcurrencyStamp;
 }

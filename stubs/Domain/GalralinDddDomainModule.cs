@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's DDD domain module, which cannot be had here.
+// Stand-in for the Galralin framework's DDD domain module.
 using Ixtetor.Galralin.Modularity;
 
 namespace Ixtetor.Galralin.Domain;

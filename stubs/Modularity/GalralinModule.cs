@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's modules and the host's module loading, which cannot be had here.
+// Stand-in for the Galralin framework's modules and the host's module loading.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,60 +15,46 @@ public abstract class GalralinModule
 }
 
 [AttributeUsage(AttributeTargets.Class)]
-public class DependsOnAttribute : Attribute
+public class DependsOnAttribute(params Type[] dependedModuleTypes) : Attribute
 {
-    public Type[] DependedModuleTypes { get; }
-
-    public DependsOnAttribute(params Type[] dependedModuleTypes)
-    {
-        DependedModuleTypes = dependedModuleTypes;
-    }
+    public Type[] DependedModuleTypes { get; } = dependedModuleTypes;
 }
 
 public static class ModuleLoadingExtensions
 {
-    /// <summary>
-    /// Loads the start module after the modules it depends on, each once, and registers from each loaded
-    /// module's assembly every concrete domain service, repository and setting definition provider.
-    /// </summary>
+    // Loads the modules, dependencies first and each once, and registers from their assemblies every concrete
+    // domain service, repository and setting definition provider, as itself and as its interfaces.
     public static IServiceCollection AddGalralinModule(this IServiceCollection services, Type startModuleType)
     {
-        var loadedModules = new List<Type>();
-        LoadModule(startModuleType, loadedModules);
-        foreach (var assembly in loadedModules.Select(m => m.Assembly).Distinct())
+        var modules = new List<Type>();
+        LoadModule(startModuleType, modules);
+        var types = modules.Select(m => m.Assembly).Distinct().SelectMany(a => a.GetTypes());
+        foreach (var type in types.Where(t => t.IsClass && !t.IsAbstract && IsRegistered(t)))
         {
-            foreach (var type in assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && IsRegistered(t)))
+            foreach (var serviceType in type.GetInterfaces().Prepend(type))
             {
-                services.AddTransient(type);
-                foreach (var serviceType in type.GetInterfaces())
-                {
-                    services.AddTransient(serviceType, type);
-                }
+                services.AddTransient(serviceType, type);
             }
         }
         return services;
     }
 
-    private static void LoadModule(Type moduleType, List<Type> loadedModules)
+    private static void LoadModule(Type moduleType, List<Type> modules)
     {
-        if (loadedModules.Contains(moduleType))
+        if (modules.Contains(moduleType))
         {
             return;
         }
-        foreach (var dependsOn in moduleType.GetCustomAttributes<DependsOnAttribute>())
+        foreach (var dependedModuleType in moduleType.GetCustomAttributes<DependsOnAttribute>().SelectMany(d => d.DependedModuleTypes))
         {
-            foreach (var dependedModuleType in dependsOn.DependedModuleTypes)
-            {
-                LoadModule(dependedModuleType, loadedModules);
-            }
+            LoadModule(dependedModuleType, modules);
         }
-        loadedModules.Add(moduleType);
+        modules.Add(moduleType);
     }
 
     private static bool IsRegistered(Type type)
     {
-        return typeof(DomainService).IsAssignableFrom(type)
-            || typeof(SettingDefinitionProvider).IsAssignableFrom(type)
+        return typeof(DomainService).IsAssignableFrom(type) || typeof(SettingDefinitionProvider).IsAssignableFrom(type)
             || type.GetInterfaces().Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IRepository<,>));
     }
 }

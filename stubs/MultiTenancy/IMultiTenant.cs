@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's IMultiTenant, which cannot be had here: no tenant filter reads it.
+// Stand-in for the Galralin framework's IMultiTenant: no tenant filter reads it.
 using System;
 
 namespace Ixtetor.Galralin.MultiTenancy;

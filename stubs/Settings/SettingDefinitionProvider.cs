@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's setting definitions, which cannot be had here.
+// Stand-in for the Galralin framework's setting definitions.
 namespace Ixtetor.Galralin.Settings;
 
 public interface ISettingDefinitionContext

@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's IRepository, which cannot be had here.
+// Stand-in for the Galralin framework's IRepository.
 using System.Threading.Tasks;
 
 namespace Ixtetor.Galralin.Domain.Repositories;

@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's DomainService, which cannot be had here.
+// Stand-in for the Galralin framework's DomainService.
 using System;
 
 namespace Ixtetor.Galralin.Domain.Services;

@@ -1,4 +1,4 @@
-// Stand-in for the Galralin framework's audited aggregate root, which cannot be had here: no auditing fields.
+// Stand-in for the Galralin framework's audited aggregate root: no auditing fields.
 using System;
 using System.ComponentModel.DataAnnotations;
 
